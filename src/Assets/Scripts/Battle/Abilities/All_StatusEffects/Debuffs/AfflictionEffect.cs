@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class AfflictionEffect : StatusEffect
+{
+    private readonly float potency;
+
+    public AfflictionEffect(StatusEffectData statusEffectData, Combatant caster, Combatant target, int duration, float potency) : base(statusEffectData, caster, target, duration)
+    {
+        this.potency = potency;
+    }
+
+    public override void ApplyEffect() { }
+
+    public override void TickEffect()
+    {
+        target.TakeDamage(potency, true, false);
+    }
+
+    public override void RemoveEffect()
+    {
+        base.RemoveEffect();
+    }
+}

@@ -1,0 +1,10 @@
+using System.Collections;
+using UnityEngine;
+
+public class HubAudioInitializer : MonoBehaviour
+{
+    public IEnumerator InitializeNew()
+    {
+        yield return StartCoroutine(HubAudioEvents.Instance.InitializeNew());
+    }
+}

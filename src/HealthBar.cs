@@ -22,7 +22,7 @@ public class HealthBar : MonoBehaviour
         }
     }
 
-    public void DisableBar(int ignore)
+    public void DisableBar(int ignore = 0)
     {
         maxHealth = 0;
         currentHealth = 0;

@@ -46,7 +46,7 @@ public class StatusEffectList : MonoBehaviour
         }
     }
 
-    public void DisableBar(int ignore)
+    public void DisableBar(int ignore = 0)
     {
         foreach (var key in new List<StatusEffect>(statusEffects.Keys))
         {

@@ -1,0 +1,7 @@
+public enum AbilityType
+{
+    FrontAttack,
+    FrontSupport,
+    FrontMove,
+    BackMove
+}

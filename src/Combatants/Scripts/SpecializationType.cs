@@ -1,0 +1,6 @@
+public enum SpecializationType
+{
+    AOE,
+    SingleTarget,
+    Tank
+}

@@ -1,0 +1,5 @@
+public enum ChainSprite
+{
+    Locked,
+    Available
+}

@@ -1,0 +1,9 @@
+// Stand-in for FMOD.Studio.STOP_MODE (FMOD audio engine).
+namespace FMOD.Studio
+{
+    public enum STOP_MODE
+    {
+        ALLOWFADEOUT,
+        IMMEDIATE
+    }
+}

@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.RuntimeAnimatorController (Unity engine): a named placeholder; no animation clips.
+namespace UnityEngine
+{
+    public class RuntimeAnimatorController : Object
+    {
+    }
+}

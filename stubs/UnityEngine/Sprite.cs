@@ -1,0 +1,7 @@
+// Stand-in for UnityEngine.Sprite (Unity engine): a named placeholder; no pixels.
+namespace UnityEngine
+{
+    public class Sprite : Object
+    {
+    }
+}

@@ -71,6 +71,9 @@ public static class HubScene
             }
         }
 
+        TMP_Text warning = Text("Warning", canvas, "");
+        Set(warning.gameObject.AddComponent<WarningDisplay>(), "warningText", warning);
+
         GameObject hexerOverlay = BuildHexerOverlay(canvas, realmSummoner, uiEvents);
         Set(Make<ChainOverlayInit>("ChainOverlayInit"), "chainOverlay", hexerOverlay);
         Gate gate = Building<Gate>("Gate", plazaClickAreas, plazaTexts);

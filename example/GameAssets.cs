@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FMODUnity;
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -25,8 +24,8 @@ public static class GameAssets
     public static readonly StatusEffectData Weakened = Effect<WeakenedEffectData>("Weakened", true, true);
 
     public static readonly Ability Devour = Ability<Devour>("Devour", "Swallows a weakened foe whole.", 0, 120, null);
-    public static readonly Ability Chomp = Ability<Chomp>("Chomp", "Bites down again; devours a foe below 15% health.", 0, 40, Devour);
-    public static readonly Ability Bite = Ability<Bite>("Bite", "A quick bite that always leads into Chomp.", 0, 60, Chomp);
+    public static readonly Ability Chomp = Ability<Chomp>("Chomp", "Bites down again; devours a foe below 15% health.", 0, 20, Devour);
+    public static readonly Ability Bite = Ability<Bite>("Bite", "A quick bite that always leads into Chomp.", 0, 40, Chomp);
     public static readonly Ability PhatomSwipe = Ability<PhatomSwipe>("Phantom Swipe", "A spectral claw that strikes and returns.", 0, 35, null);
     public static readonly Ability Swipe = Ability<Swipe>("Swipe", "Claws a foe; answers an ally's attack with Phantom Swipe.", 0, 50, null,
         ("TargetType", TargetType.InitiatorTarget), ("ReactionAbility", PhatomSwipe));
@@ -34,7 +33,7 @@ public static class GameAssets
     public static readonly Ability MinorIgnition = Ability<MinorIgnition>("Minor Ignition", "Sets every foe alight.", 2, 40, null,
         ("StatusEffectData", Burned), ("EffectDuration", 2), ("EffectChance", 100), ("EffectPotency", 25f));
     public static readonly Ability DreadGaze = Ability<Gaze>("Dread Gaze", "Stares a foe down: it fears the caster.", 2, 30, null,
-        ("StatusEffectData", Feared), ("EffectDuration", 2), ("EffectChance", 100));
+        ("StatusEffectData", Feared), ("EffectDuration", 3), ("EffectChance", 100));
     public static readonly Ability BracingGaze = Ability<Gaze>("Bracing Gaze", "Stares a foe down and braces: more defense.", 2, 30, null,
         ("StatusEffectData", Braced), ("EffectDuration", 2), ("EffectChance", 100), ("EffectPotency", 0.5f));
     public static readonly Ability WitheringGaze = Ability<Gaze>("Withering Gaze", "Saps a unit's strength: less attack.", 2, 20, null,
@@ -50,12 +49,12 @@ public static class GameAssets
     public static readonly Enemy Husk = Enemy("Husk", 300, 40, 10, Loot(Bone, 1, 3, 1f), Stalk, WitheringGaze);
     public static readonly Enemy Wraith = Enemy("Wraith", 250, 50, 11, Loot(Ectoplasm, 1, 2, 1f), Stalk, CursedGaze);
 
-    public static readonly ExpeditionAreaInfo Area = SceneKit.Asset<ExpeditionAreaInfo>("Ashen Wastes", ("EnemyGroups", new List<EnemyGroup>
-    {
-        Group("Lone Husk", 50, Husk),
-        Group("Husk Pack", 30, Husk, Husk),
-        Group("Haunting", 20, Husk, Wraith)
-    }));
+    public static readonly EnemyGroup LoneHusk = Group("Lone Husk", 50, Husk);
+    public static readonly EnemyGroup HuskPack = Group("Husk Pack", 30, Husk, Husk);
+    public static readonly EnemyGroup Haunting = Group("Haunting", 20, Husk, Wraith);
+
+    public static readonly ExpeditionAreaInfo Area = SceneKit.Asset<ExpeditionAreaInfo>("Ashen Wastes",
+        ("EnemyGroups", new List<EnemyGroup> { LoneHusk, HuskPack, Haunting }));
 
     public static readonly GameObject UnitPrefab = Engine.Asset(() => SceneKit.Make("Unit", null, typeof(Combatant)));
 
@@ -94,7 +93,7 @@ public static class GameAssets
     {
         T ability = SceneKit.Asset<T>(name, ("AbilityName", name), ("AbilityDescription", description), ("Type", AbilityType.FrontAttack),
             ("Cooldown", cooldown), ("AbilityID", name), ("ImpactTime", 0.3f), ("TotalAnimationTime", 0.6f),
-            ("AbilityBasePotency", potency), ("AbilityScalingMin", 0.8f), ("AbilityScalingMax", 1.2f), ("ComboAbility", combo));
+            ("AbilityBasePotency", potency), ("AbilityScalingMin", 1f), ("AbilityScalingMax", 1f), ("ComboAbility", combo));
         foreach ((string member, object value) in more)
             SceneKit.Set(ability, member, value);
         return ability;

@@ -89,7 +89,10 @@ public class ActionSelectSystem : MonoBehaviour
         else
         {
             Tuple<Ability, Combatant> aiChoice = currentCombatantsTurn.GetComponent<EnemyAI>().DetermineAction();
-            BattleController.Instance.AddCombatantAbility(currentCombatantsTurn, aiChoice.Item2, aiChoice.Item1);
+            if (aiChoice == null)
+                yield return StartCoroutine(currentCombatantsTurn.GetComponent<EnemyAI>().NoAvailableTargets());
+            else
+                BattleController.Instance.AddCombatantAbility(currentCombatantsTurn, aiChoice.Item2, aiChoice.Item1);
         }
     }
 

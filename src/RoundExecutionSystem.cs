@@ -47,10 +47,15 @@ public class RoundExecutionSystem : MonoBehaviour
         
             continue;
 
+            currentCombatant.BeginTurn();
             currentSequence = new Sequence();
             currentSequence.AddSequenceInitiator(currentCombatant);
             
                 yield return StartCoroutine(currentSequence.PerformAllActions());
+                foreach (Combatant combatant in allCombatantSpeeds)
+                {
+                    combatant.AbilityRuntimeData.ResetSequenceState();
+                }
             
                 // Return to base position if needed
                 
@@ -89,6 +94,10 @@ public class RoundExecutionSystem : MonoBehaviour
 
     public void Cleanup()
     {
+        foreach (Combatant combatant in allCombatantSpeeds)
+        {
+            combatant.BattleConlcuded();
+        }
         BattleController.Instance.ActionQueue.Clear();
         allCombatantSpeeds.Clear();
         

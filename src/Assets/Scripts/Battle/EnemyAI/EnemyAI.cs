@@ -34,6 +34,8 @@ public abstract class EnemyAI : MonoBehaviour
     public Tuple<Ability, Combatant> DetermineAction()
     {
         List<Combatant> targets = DeterminePossibleTargets();
+        if (targets.Count == 0)
+            return null;
 
         int choice = UnityEngine.Random.Range(0, targets.Count);
 

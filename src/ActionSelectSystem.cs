@@ -121,6 +121,7 @@ public class ActionSelectSystem : MonoBehaviour
             {
                 ResetSelectState();
                 StopCoroutine(selectTargetLoop);
+                yield break;
             }
 
         }

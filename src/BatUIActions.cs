@@ -39,6 +39,7 @@ public class BatUIActions : MonoBehaviour
             }
             index++;
         }
+        chainLinkButton.gameObject.SetActive(true);
 
         this.combatant = combatant;
     }

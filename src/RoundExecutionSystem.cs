@@ -10,6 +10,8 @@ public class RoundExecutionSystem : MonoBehaviour
     private Sequence currentSequence;
 
     public List<Combatant> allCombatantSpeeds = new List<Combatant>();
+
+    private readonly Dictionary<Combatant, Combatant> chainLinkAllies = new();
     
     public IEnumerator Initialize()
     {
@@ -34,6 +36,8 @@ public class RoundExecutionSystem : MonoBehaviour
 
     public void AddCombatantChainLink(Combatant caster, Combatant ally, Combatant target, IBattleAction action)
     {
+        chainLinkAllies[caster] = ally;
+        BattleController.Instance.AddCombatantAbility(caster, target, action);
     }
 
     public IEnumerator BeginExecution()
@@ -51,6 +55,12 @@ public class RoundExecutionSystem : MonoBehaviour
             currentSequence = new Sequence();
             currentSequence.AddSequenceInitiator(currentCombatant);
             
+            if (BattleController.Instance.GetCombatantActions(currentCombatant) is ChainLink)
+            {
+                FindAnyObjectByType<ChainLinkSystem>().ExecuteChainLink(currentCombatant, chainLinkAllies[currentCombatant], BattleController.Instance.GetTargetedCombatant(currentCombatant));
+                BattleController.Instance.CheckCombatantStates();
+            }
+            else
                 yield return StartCoroutine(currentSequence.PerformAllActions());
                 foreach (Combatant combatant in allCombatantSpeeds)
                 {

@@ -13,10 +13,8 @@ public abstract class ExpeditionTest : GameTest
     protected static void SendParty(int seed, params string[] units)
     {
         UnityEngine.Random.InitState(seed);
-        Do("click Hexer", "wait 3");
-        foreach (string unit in units)
-            Do("click Summon " + unit);
-        Do("wait 6", "click Hexer Close", "click Gate", "wait 3.5");
+        Summon(units);
+        Do("click Gate", "wait 3.5");
         for (int i = 1; i <= units.Length; i++)
             Do("click Select Button(Clone) #" + i);
         Do("click Send Button", "wait 1");

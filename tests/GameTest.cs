@@ -32,6 +32,17 @@ public abstract class GameTest : IDisposable
             Commands.Execute(command);
     }
 
+    /// <summary>
+    /// Summons the units with the Hexer's direct summon buttons, lets the Hexer finish talking and closes its overlay.
+    /// </summary>
+    protected static void Summon(params string[] units)
+    {
+        Do("click Hexer", "wait 3");
+        foreach (string unit in units)
+            Do("click Summon " + unit);
+        Do("wait 6", "click Hexer Close");
+    }
+
     protected static GameObject Find(string name, int index = 1)
     {
         return Commands.Find(name, index);

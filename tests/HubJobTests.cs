@@ -11,14 +11,6 @@ public class HubJobTests : GameTest
         return SnapshotManager.Instance.GetUnitDataSnapshots().Values.Select(snapshot => snapshot.UnitDataSO).ToArray();
     }
 
-    private static void SummonAtTheHexer(params string[] units)
-    {
-        Do("click Hexer", "wait 3");
-        foreach (string unit in units)
-            Do("click Summon " + unit);
-        Do("wait 6", "click Hexer Close");
-    }
-
     [Fact]
     public void RealmPullPutsAPooledUnitOnTheFirstFreeChainUntilTheChainsRunOut()
     {
@@ -44,7 +36,7 @@ public class HubJobTests : GameTest
     [Fact]
     public void DirectSummonsMakeTheirUnit()
     {
-        SummonAtTheHexer("Cynda", "Grendsen", "Grimp");
+        Summon("Cynda", "Grendsen", "Grimp");
 
         Assert.Equal(new[] { GameAssets.Cynda, GameAssets.Grendsen, GameAssets.Grimp }, OwnedUnits());
         Assert.Same(GameAssets.Grimp.GetSprite(), Sprite("Chain 3"));
@@ -77,7 +69,7 @@ public class HubJobTests : GameTest
     [Fact]
     public void ThePartyFillsTheGateSlotsUntilNoneIsLeft()
     {
-        SummonAtTheHexer("Grimp", "Cynda", "Grendsen", "Grimp", "Cynda");
+        Summon("Grimp", "Cynda", "Grendsen", "Grimp", "Cynda");
         Do("click Gate", "wait 3.5");
 
         Assert.Equal("Grimp", Text("Unit Name"));
@@ -96,7 +88,7 @@ public class HubJobTests : GameTest
     [Fact]
     public void SendingNeedsAUnitAndAnAreaThenLoadsTheExpeditionWithTheParty()
     {
-        SummonAtTheHexer("Grendsen");
+        Summon("Grendsen");
         Do("click Gate", "wait 3.5", "click Send Button");
         Assert.Equal("No units have been selected", Text("Warning"));
 

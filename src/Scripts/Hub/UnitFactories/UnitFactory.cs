@@ -51,6 +51,7 @@ public class UnitFactory : MonoBehaviour
     public int GenerateNewUnit(Unit unitSO)
     {
         int unitID = unitIndexCount++;
+        GameManager.Instance.SetState("UnitIndexCount", unitIndexCount);
         
         GameObject unitGo = Instantiate(unitPrefab, parentTransform);
         unitGo.name = unitSO.GetName();

@@ -25,12 +25,9 @@ public class ChainManagerInitializer : MonoBehaviour
         }
         
         //occupied chains
-        foreach (var chain in HubChainManager.Instance.occupiedChains)
+        foreach (var unit in SnapshotManager.Instance.GetUnitDataSnapshots())
         {
-            foreach (var unit in SnapshotManager.Instance.GetUnitDataSnapshots())
-            {
-                yield return StartCoroutine(chain.InitializeRuntime(unit.Value));
-            }
+            HubChainManager.Instance.AddUnitToChain(unit.Key);
         }
         yield return null;
     }

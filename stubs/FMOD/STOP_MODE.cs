@@ -3,7 +3,6 @@ namespace FMOD.Studio
 {
     public enum STOP_MODE
     {
-        ALLOWFADEOUT,
-        IMMEDIATE
+        ALLOWFADEOUT
     }
 }

@@ -17,10 +17,5 @@ namespace UnityEngine
         {
             return gameObject.GetComponent<T>();
         }
-
-        public T GetComponentInChildren<T>()
-        {
-            return gameObject.GetComponentInChildren<T>();
-        }
     }
 }

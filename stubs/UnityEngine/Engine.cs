@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float FrameTime = 0.02f;
+        private const float FrameTime = 0.02f;
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -23,9 +23,9 @@ namespace UnityEngine
         private static readonly Dictionary<int, Action> sceneBuilders = new Dictionary<int, Action>();
         private static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
-        public static double Clock { get; private set; }
+        internal static double Clock { get; private set; }
 
-        public static int FrameCount { get; private set; }
+        internal static int FrameCount { get; private set; }
 
         /// <summary>
         /// Errors printed since the last Reset: exceptions in callbacks and routines, and Debug.LogError.

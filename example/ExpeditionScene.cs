@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -80,10 +81,8 @@ public static class ExpeditionScene
 
     private static GameObject Combatant(string name, Transform battlefield, float x, params System.Type[] handlers)
     {
-        GameObject combatant = Make(name, battlefield, typeof(Combatant), typeof(CombatantMovement), typeof(SpriteRenderer), typeof(Animator),
-            typeof(CombatantAnimController), handlers[0]);
-        if (handlers.Length > 1)
-            combatant.AddComponent(handlers[1]);
+        GameObject combatant = Make(name, battlefield, new[] { typeof(Combatant), typeof(CombatantMovement), typeof(SpriteRenderer), typeof(Animator),
+            typeof(CombatantAnimController) }.Concat(handlers).ToArray());
         Transform basePosition = Make(name + " Base", battlefield).transform;
         basePosition.position = new Vector3(x, 0f, 0f);
         Transform dashPosition = Make(name + " Dash", battlefield).transform;

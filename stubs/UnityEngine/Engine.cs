@@ -252,11 +252,7 @@ namespace UnityEngine
             {
                 component.destroyed = true;
                 if (component is MonoBehaviour behaviour)
-                {
                     behaviours.Remove(behaviour);
-                    foreach (Coroutine coroutine in coroutines.Where(coroutine => coroutine.owner == behaviour).ToList())
-                        coroutine.Finish();
-                }
             }
             foreach (Transform child in gameObject.transform.children)
                 MarkDestroyed(child.gameObject);

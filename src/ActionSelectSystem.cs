@@ -110,10 +110,10 @@ public class ActionSelectSystem : MonoBehaviour
             ChainLink chainLink = actionToPerform as ChainLink;
             
             yield return new WaitUntil(() => (linkedTarget != null));
-            BatEventHub.Instance.ReadyToSelectTarget();
 
             if (chainLinkSystem.CheckSelectedTargets(currentCombatantsTurn, linkedTarget))
             {
+                BatEventHub.Instance.ReadyToSelectTarget();
                 yield return new WaitUntil(() => (targetSelected != null));
                 roundExecutionSystem.AddCombatantChainLink(currentCombatantsTurn, linkedTarget, targetSelected, chainLink);
             }

@@ -29,7 +29,7 @@ public class ChainLinkTests : ExpeditionTest
         StartBattle(GameAssets.LoneHusk);
 
         WaitFor(() => Find("Chain Link") != null);
-        Do("click Chain Link", "click Unit 1", "wait 1.5");
+        Do("click Chain Link", "click Unit 1", "wait 1.5", "click Enemy 1");
         Assert.NotNull(Find("Ability 2"));
         Do("click Ability 2", "click Enemy 1");
         FinishRound();

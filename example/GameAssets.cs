@@ -34,7 +34,7 @@ public static class GameAssets
         ("StatusEffectData", Burned), ("EffectDuration", 2), ("EffectChance", 100), ("EffectPotency", 25f));
     public static readonly Ability DreadGaze = Ability<Gaze>("Dread Gaze", "Stares a foe down: it fears the caster.", 2, 30, null,
         ("StatusEffectData", Feared), ("EffectDuration", 3), ("EffectChance", 100));
-    public static readonly Ability BracingGaze = Ability<Gaze>("Bracing Gaze", "Stares a foe down and braces: more defense.", 2, 30, null,
+    public static readonly Ability BracingGaze = Ability<Gaze>("Bracing Gaze", "Stares a foe down, which braces it: more defense.", 2, 30, null,
         ("StatusEffectData", Braced), ("EffectDuration", 2), ("EffectChance", 100), ("EffectPotency", 0.5f));
     public static readonly Ability WitheringGaze = Ability<Gaze>("Withering Gaze", "Saps a unit's strength: less attack.", 2, 20, null,
         ("StatusEffectData", Weakened), ("EffectDuration", 2), ("EffectChance", 100), ("EffectPotency", 0.2f));

@@ -40,6 +40,7 @@ public static class HubScene
         Set(realmSummoner, "nightmareUnitPool", new List<Unit> { GameAssets.Grimp });
 
         Transform canvas = Ui("Canvas", null).transform;
+        canvas.position = new Vector3(960f, 540f, 0f); // a screen-space canvas sits at the centre of a 1920x1080 screen
         GameObject plazaBackground = Image("Plaza BKG", canvas, GameAssets.PlazaBackground).gameObject;
         GameObject citadelBackground = Image("Citadel BKG", canvas, GameAssets.CitadelBackground).gameObject;
         citadelBackground.SetActive(false);

@@ -29,6 +29,7 @@ public class HealthBar : MonoBehaviour
         if (combatant != null)
         {
             combatant.OnDamageTaken -= UpdateBar;
+            combatant.OnDeath -= DisableBar;
         }
 
         gameObject.SetActive(false);

@@ -71,6 +71,24 @@ public class BattleTests : ExpeditionTest
     }
 
     [Fact]
+    public void BracedLandsOnItsTargetAndAfflictionExpires()
+    {
+        SendParty(1, "Grendsen");
+        StartBattle(GameAssets.Haunting);
+        Combatant grendsen = Combatant("Unit 1");
+        Combatant husk = Combatant("Enemy 1");
+        Choose("Ability 2", "Enemy 1");
+        FinishRound();
+        Assert.Equal(15, grendsen.Stats.Defense);
+        Assert.Contains(husk.StatusEffects.StaticEffects, effect => effect is BracedEffect);
+        StatusEffect affliction = grendsen.StatusEffects.DynamicEffects.Single(effect => effect is AfflictionEffect);
+
+        Choose("Ability 1", "Enemy 1");
+        FinishRound();
+        Assert.DoesNotContain(affliction, grendsen.StatusEffects.DynamicEffects);
+    }
+
+    [Fact]
     public void AFearedEnemyLeavesThatUnitOutAndHurtsItselfWhenNoTargetIsLeft()
     {
         SendParty(1, "Grimp");

@@ -23,6 +23,22 @@ public class ChainLinkTests : ExpeditionTest
     }
 
     [Fact]
+    public void AnAoeAndTankPairShieldsTheUnitsAndNotTheEnemies()
+    {
+        SendParty(1, "Cynda", "Grendsen");
+        StartBattle(GameAssets.LoneHusk);
+
+        WaitFor(() => Find("Chain Link") != null);
+        Do("click Chain Link", "click Unit 2", "click Enemy 1");
+        Choose("Ability 1", "Enemy 1");
+        FinishRound();
+
+        Assert.Equal(0, Combatant("Enemy 1").Stats.Shield);
+        Assert.Equal(400, Combatant("Unit 1").Stats.CurrentHealth);
+        Assert.Equal(600, Combatant("Unit 2").Stats.CurrentHealth);
+    }
+
+    [Fact]
     public void APairThatIsNotRegisteredIsRefusedAndTheUnitPicksAnAbility()
     {
         SendParty(1, "Cynda");

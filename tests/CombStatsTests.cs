@@ -23,5 +23,8 @@ public class CombStatsTests
 
         stats.TakeDamage(100, false, true);
         Assert.Equal(820, stats.CurrentHealth);
+
+        stats.TakeDamage(10, false, false);
+        Assert.Equal(820, stats.CurrentHealth);
     }
 }

@@ -62,6 +62,8 @@ public class HubJobTests : GameTest
 
         Do("hover Gate", "wait 0.3");
         Assert.Equal(1f, Find("Gate Name").GetComponent<TMPro.TMP_Text>().color.a);
+        Do("wait 0.7");
+        Assert.Equal(10f, Find("Gate Name").GetComponent<UnityEngine.RectTransform>().anchoredPosition.y);
         Do("leave Gate", "wait 0.3");
         Assert.Equal(0f, Find("Gate Name").GetComponent<TMPro.TMP_Text>().color.a);
     }

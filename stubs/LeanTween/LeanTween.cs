@@ -18,13 +18,9 @@ public static class LeanTween
         return Add(gameObject, time, () => gameObject.transform.localPosition = to);
     }
 
-    public static LTDescr moveY(GameObject gameObject, float to, float time)
+    public static LTDescr moveY(RectTransform rectTransform, float to, float time)
     {
-        return Add(gameObject, time, () =>
-        {
-            Vector3 position = gameObject.transform.position;
-            gameObject.transform.position = new Vector3(position.x, to, position.z);
-        });
+        return Add(rectTransform.gameObject, time, () => rectTransform.anchoredPosition = new Vector2(rectTransform.anchoredPosition.x, to));
     }
 
     public static LTDescr scale(GameObject gameObject, Vector3 to, float time)

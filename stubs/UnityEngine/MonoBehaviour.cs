@@ -26,5 +26,12 @@ namespace UnityEngine
         {
             routine?.Finish();
         }
+
+        public void StopAllCoroutines()
+        {
+            foreach (Coroutine coroutine in Engine.coroutines.ToArray())
+                if (coroutine.owner == this)
+                    coroutine.Finish();
+        }
     }
 }

@@ -27,5 +27,6 @@ public class CombatantMovement : MonoBehaviour
         yield return new WaitForSeconds(dashSpeed);
 
         sprite.flipX = !sprite.flipX;
+        HasMovedFromBase = false;
     }
 }

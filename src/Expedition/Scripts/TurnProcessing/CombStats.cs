@@ -38,7 +38,7 @@ public class CombStats
 
         if (!ignoreDefense)
         {
-            damage -= Defense;
+            damage = System.Math.Max(damage - Defense, 0);
         }
 
         if (!ignoreReduction)

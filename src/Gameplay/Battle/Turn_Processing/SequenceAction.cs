@@ -44,7 +44,7 @@ public class SequenceAction
 
             if (!actionTarget.IsAlive)
             {
-                break;
+                continue;
             }
 
             yield return Initiator.StartCoroutine(TurnExecutionManager.Instance.ExecuteAbilitySequence(actionInitiator, actionTarget, actionAbility));
@@ -81,7 +81,7 @@ public class SequenceAction
 
             if (!actionTarget.IsAlive)
             {
-                break;
+                continue;
             }
 
             yield return Initiator.StartCoroutine(TurnExecutionManager.Instance.ExecuteAbilitySequence(actionInitiator, actionTarget, actionAbility));

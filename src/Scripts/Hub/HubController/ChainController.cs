@@ -27,6 +27,7 @@ public class Chain : MonoBehaviour
 
     public IEnumerator InitializeRuntime(UnitDataSnapshot snapshot)
     {
+        assignedUnitIndex = snapshot.UnitID;
         UpdateSpriteWithUnit();
         yield return null;
     }

@@ -27,14 +27,14 @@ public class HubAreaClicker : MonoBehaviour, IPointerEnterHandler, IPointerExitH
         LeanTween.cancel(vendorNameText.gameObject);
         vendorNameText.rectTransform.anchoredPosition = originalPosition;
         LeanTween.value(vendorNameText.gameObject, SetTextAlpha, 0, 1, 0.2f);
-        LeanTween.moveY(vendorNameText.gameObject, originalPosition.y + 10, 1f).setEaseOutQuad();
+        LeanTween.moveY(vendorNameText.rectTransform, originalPosition.y + 10, 1f).setEaseOutQuad();
     }
 
     public void OnPointerExit(PointerEventData eventData)
     {
         LeanTween.cancel(vendorNameText.gameObject);
         LeanTween.value(vendorNameText.gameObject, SetTextAlpha, 1, 0, 0.2f);
-        LeanTween.moveY(vendorNameText.gameObject, originalPosition.y, 1f).setEaseInQuad();
+        LeanTween.moveY(vendorNameText.rectTransform, originalPosition.y, 1f).setEaseInQuad();
     }
 
     private void SetTextAlpha(float alpha)

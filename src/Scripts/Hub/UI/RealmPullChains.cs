@@ -44,6 +44,7 @@ public class RealmPullChains : MonoBehaviour
         {
             AnimateChain(chain);
         }
+        StopAllCoroutines();
         StartCoroutine(CreateUnit(unit));
     }
 

@@ -33,9 +33,9 @@ public class ChainLinkEffects
     {
         int shieldAmount = 350;
 
-        foreach (Combatant fellowEnemies in BatEnemyManager.Instance.GetActiveCombatants())
+        foreach (Combatant fellowUnits in ExpUnitManager.Instance.GetUnitCombatants().Values)
         {
-            fellowEnemies.Stats.AddShield(shieldAmount);
+            fellowUnits.Stats.AddShield(shieldAmount);
         }
 
     }

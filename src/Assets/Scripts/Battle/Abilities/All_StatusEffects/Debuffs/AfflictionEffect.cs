@@ -13,6 +13,8 @@ public class AfflictionEffect : StatusEffect
 
     public override void TickEffect()
     {
+        base.TickEffect();
+
         target.TakeDamage(potency, true, false);
     }
 

@@ -173,8 +173,7 @@ namespace UnityEngine
             if (!behaviour.enabledState)
                 return;
             behaviour.enabledState = false;
-            foreach (Coroutine coroutine in coroutines.Where(coroutine => coroutine.owner == behaviour).ToList())
-                coroutine.Finish();
+            behaviour.StopAllCoroutines();
             Send(behaviour, "OnDisable");
         }
 

@@ -12,8 +12,8 @@ public class BattleDataPopulator : MonoBehaviour
        List<GameObject> enemyGameObjects = BatEnemyManager.Instance.GetEnemyGameObjects();
        foreach(Enemy enemy in enemies)
        {
-            EnemyGeneralData gNData = enemyGameObjects[index].GetComponent<EnemyGeneralData>();
-            gNData.InitializeEnemy(enemy);
+            EnemyGeneralData generalData = enemyGameObjects[index].GetComponent<EnemyGeneralData>();
+            generalData.InitializeEnemy(enemy);
             Combatant combatant = enemyGameObjects[index].GetComponent<Combatant>();
             enemyGameObjects[index].AddComponent<GruntAI>();
             BatEnemyManager.Instance.GetActiveCombatants().Add(combatant);

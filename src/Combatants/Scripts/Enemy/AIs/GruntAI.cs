@@ -5,7 +5,7 @@ public class GruntAI : EnemyAI
 {
     protected override Ability ChooseAbility(List<Combatant> targets)
     {
-        foreach (var ability in self.AbilityRuntimeData.AllAbilities.ToList().AsEnumerable().Reverse())
+        foreach (var ability in self.AbilityRuntimeData.AllAbilities.AsEnumerable().Reverse())
         {
             if(self.AbilityRuntimeData.AbilityCooldowns[ability] == 0)
             {
